@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class TypewriterEffect : MonoBehaviour
 {
-	public int charsPerSecond = 20;
+	int charsPerSecond = 20;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	string mFullText = string.Empty;
