@@ -12,42 +12,27 @@ namespace GameDataEditor
     {
         public static bool TryGetInt(this Dictionary<string, object> dict, string key, out int value)
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found ? Convert.ToInt32(raw) : 0;
-            return found;
+            return TryGet(dict, key, Convert.ToInt32, out value);
         }
 
         public static bool TryGetFloat(this Dictionary<string, object> dict, string key, out float value)
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found ? Convert.ToSingle(raw) : 0f;
-            return found;
+            return TryGet(dict, key, Convert.ToSingle, out value);
         }
 
         public static bool TryGetString(this Dictionary<string, object> dict, string key, out string value)
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found ? Convert.ToString(raw) : null;
-            return found;
+            return TryGet(dict, key, Convert.ToString, out value);
         }
 
         public static bool TryGetBool(this Dictionary<string, object> dict, string key, out bool value)
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found && Convert.ToBoolean(raw);
-            return found;
+            return TryGet(dict, key, Convert.ToBoolean, out value);
         }
 
         public static bool TryGetStringList(this Dictionary<string, object> dict, string key, out List<string> value)
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found ? ((List<object>)raw).ConvertAll(Convert.ToString) : null;
-            return found;
+            return TryGet(dict, key, raw => ((List<object>)raw).ConvertAll(Convert.ToString), out value);
         }
 
         /// <summary>
@@ -55,10 +40,7 @@ namespace GameDataEditor
         /// </summary>
         public static bool TryGetGameObjectList(this Dictionary<string, object> dict, string key, out List<GameObject> value)
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found ? ((List<object>)raw).ConvertAll(path => Resources.Load(Convert.ToString(path)) as GameObject) : null;
-            return found;
+            return TryGet(dict, key, raw => ((List<object>)raw).ConvertAll(path => Resources.Load(Convert.ToString(path)) as GameObject), out value);
         }
 
         /// <summary>
@@ -66,10 +48,7 @@ namespace GameDataEditor
         /// </summary>
         public static bool TryGetCustomList<T>(this Dictionary<string, object> dict, string key, out List<T> value) where T : IGDEData, new()
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = found ? GDEDataManager.BuildRecords<T>(((List<object>)raw).ConvertAll(Convert.ToString)) : null;
-            return found;
+            return TryGet(dict, key, raw => GDEDataManager.BuildRecords<T>(((List<object>)raw).ConvertAll(Convert.ToString)), out value);
         }
 
         /// <summary>
@@ -77,21 +56,20 @@ namespace GameDataEditor
         /// </summary>
         public static bool TryGetCustom<T>(this Dictionary<string, object> dict, string key, out T value) where T : IGDEData, new()
         {
-            object raw;
-            bool found = TryGet(dict, key, out raw);
-            value = default(T);
-            if (found)
+            return TryGet(dict, key, raw =>
             {
-                value = new T();
-                value.LoadFromDict(key, raw as Dictionary<string, object>);
-            }
-            return found;
+                T record = new T();
+                record.LoadFromDict(key, raw as Dictionary<string, object>);
+                return record;
+            }, out value);
         }
 
-        static bool TryGet(Dictionary<string, object> dict, string key, out object raw)
+        static bool TryGet<T>(Dictionary<string, object> dict, string key, Func<object, T> convert, out T value)
         {
-            raw = null;
-            return dict != null && dict.TryGetValue(key, out raw);
+            object raw = null;
+            bool found = dict != null && dict.TryGetValue(key, out raw);
+            value = found ? convert(raw) : default(T);
+            return found;
         }
     }
 }
