@@ -73,11 +73,11 @@ public class UIPageManager : MonoBehaviour {
 					Content.GetComponent<TypewriterEffect>().ResetToBeginning();
 					writeOver = false;
 					NameLabel.text = temp.DialogueList[i].Name;
-					// An empty BGM mutes the track without stopping it; a different name loads and
-					// restarts it, the same name keeps it playing.
+					// An empty BGM mutes the track without stopping it; a different name, or any name
+					// after a mute, loads and restarts it, the same name keeps it playing.
 					if(temp.DialogueList[i].BGM == string.Empty){
 						this.gameObject.GetComponent<AudioSource>().volume = 0;
-					}else if(temp.DialogueList[i].BGM != this.gameObject.GetComponent<AudioSource>().clip.name){
+					}else if(temp.DialogueList[i].BGM != this.gameObject.GetComponent<AudioSource>().clip.name || this.gameObject.GetComponent<AudioSource>().volume == 0){
 						LoadBGM(temp.DialogueList[i].BGM);
 					}
 					if(temp.DialogueList[i].SE != string.Empty){
@@ -240,6 +240,8 @@ public class UIPageManager : MonoBehaviour {
 	void Update () {
 		// Arrow keys work only while the dialogue box is faded out.
 		if (!isTextOn) {
+			// Paging starts from the picture shown, also when taps reached it.
+			imageName = BG.GetComponent<UITexture>().mainTexture.name;
 			if (Input.GetKeyDown (KeyCode.LeftArrow)) {
 				TapLeft ();
 			} 

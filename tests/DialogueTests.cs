@@ -165,4 +165,16 @@ public class DialogueTests : GameSession
 		Assert.DoesNotContain("DIA ID", output);
 		Assert.Equal("572", Background);
 	}
+
+	[Fact]
+	public void ArrowsPageFromThePictureTheTapsReached()
+	{
+		Advance();
+		Advance();
+		Run(Box + " PlayForward");
+		Run("key RightArrow");
+		Assert.Equal("318", Background);
+		Run("key LeftArrow");
+		Assert.Equal("205", Background);
+	}
 }
