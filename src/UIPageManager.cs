@@ -62,38 +62,38 @@ public class UIPageManager : MonoBehaviour {
 	}
 
 	public void ReadDialogue(int ID){
-		GameDataEditor.GDEDataData temp = DataManager.Instance.DiaData;
-		if(temp.DialogueList.Count > 0){
-			for(int i = 0; i < temp.DialogueList.Count; i++){
+		GameDataEditor.GDEDataData diaData = DataManager.Instance.DiaData;
+		if(diaData.DialogueList.Count > 0){
+			for(int i = 0; i < diaData.DialogueList.Count; i++){
 				// Every entry with a matching ID is applied, so with duplicate IDs the last wins;
 				// no match leaves the screen unchanged.
-				if(ID == temp.DialogueList[i].ID){
-					Debug.Log ("DIA ID : " + temp.DialogueList[i].ID);
-					Content.GetComponent<UILabel>().text = temp.DialogueList[i].Content;
+				if(ID == diaData.DialogueList[i].ID){
+					Debug.Log ("DIA ID : " + diaData.DialogueList[i].ID);
+					Content.GetComponent<UILabel>().text = diaData.DialogueList[i].Content;
 					Content.GetComponent<TypewriterEffect>().ResetToBeginning();
 					writeOver = false;
-					NameLabel.text = temp.DialogueList[i].Name;
+					NameLabel.text = diaData.DialogueList[i].Name;
 					// An empty BGM mutes the track without stopping it; a different name, or any name
 					// after a mute, loads and restarts it, the same name keeps it playing.
-					if(temp.DialogueList[i].BGM == string.Empty){
+					if(diaData.DialogueList[i].BGM == string.Empty){
 						this.gameObject.GetComponent<AudioSource>().volume = 0;
-					}else if(temp.DialogueList[i].BGM != this.gameObject.GetComponent<AudioSource>().clip.name || this.gameObject.GetComponent<AudioSource>().volume == 0){
-						LoadBGM(temp.DialogueList[i].BGM);
+					}else if(diaData.DialogueList[i].BGM != this.gameObject.GetComponent<AudioSource>().clip.name || this.gameObject.GetComponent<AudioSource>().volume == 0){
+						LoadBGM(diaData.DialogueList[i].BGM);
 					}
-					if(temp.DialogueList[i].SE != string.Empty){
-						Debug.Log("SE : " + temp.DialogueList[i].SE);
-						LoadSE(temp.DialogueList[i].SE);
+					if(diaData.DialogueList[i].SE != string.Empty){
+						Debug.Log("SE : " + diaData.DialogueList[i].SE);
+						LoadSE(diaData.DialogueList[i].SE);
 					}
 
 					// The background is reloaded and faded in only when the image name changes.
-					if(temp.DialogueList[i].ImageName != BG.GetComponent<UITexture>().mainTexture.name){
-						LoadBG(temp.DialogueList[i].ImageName);
+					if(diaData.DialogueList[i].ImageName != BG.GetComponent<UITexture>().mainTexture.name){
+						LoadBG(diaData.DialogueList[i].ImageName);
 					}
 
 
 					// Used on the next tap: Type picks a slide, a fade or a plain switch.
-					NextDiaID = temp.DialogueList[i].NextID;
-					NextType = temp.DialogueList[i].Type;
+					NextDiaID = diaData.DialogueList[i].NextID;
+					NextType = diaData.DialogueList[i].Type;
 				}
 			}
 		}
